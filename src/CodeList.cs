@@ -118,7 +118,7 @@ namespace DupCodeFinder
                     // Vlozi tento radek
                     if (!FPO.IgnoreEmptyLines || s.Trim().Length > 0)
                     {
-                        if (FPO.CaseSensitive)
+                        if (!FPO.CaseSensitive)
                             s = s.ToLower();
 
                         cl2 = new CodeLine();
@@ -370,12 +370,14 @@ namespace DupCodeFinder
                     i2 = idx1 + 1;
                 else i2 = 0;
 
-                // The loop stops at the end of either file, and each step checks FCancelOperation
-                // so a long comparison can be abandoned.
-                while (i2 < cfFile2.ParsedLines.Count && i1 < cfFile1.ParsedLines.Count)
+                // The loop runs one step past the end of either file, where the lines count as a
+                // mismatch, so a run that reaches the end of a file is recorded like one that ends
+                // at a mismatch. Each step checks FCancelOperation so a long comparison can be
+                // abandoned.
+                while (i2 <= cfFile2.ParsedLines.Count && i1 <= cfFile1.ParsedLines.Count)
                 {
                     // Key line ok
-                    if (cfFile2.ParsedLines[i2].Line == cfFile1.ParsedLines[i1].Line)
+                    if (i2 < cfFile2.ParsedLines.Count && i1 < cfFile1.ParsedLines.Count && cfFile2.ParsedLines[i2].Line == cfFile1.ParsedLines[i1].Line)
                     {
                         iMC++;
                         i1++;
@@ -390,9 +392,9 @@ namespace DupCodeFinder
                             c.Filename2 = cfFile2.FileName;
 
                             c.LineIndex1 = idx1;
-                            // i2 is on the first line that does not match, so the block in file 2
-                            // began iMC lines earlier. For example, iMC 4 and i2 20 give
-                            // LineIndex2 16.
+                            // i2 is on the first line that does not match (or one past the end of
+                            // file 2), so the block in file 2 began iMC lines earlier. For example,
+                            // iMC 4 and i2 20 give LineIndex2 16.
                             c.LineIndex2 = i2 - iMC;
 
                             c.LineNumberStart1 = cfFile1.ParsedLines[idx1].LineNumber;
