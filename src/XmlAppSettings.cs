@@ -110,9 +110,12 @@ namespace DupCodeFinder
 
 			public void Clear()
 			{
-				// RemoveAll also removes the declaration, and privRootNode keeps referring to the
-				// detached old root.
+				// RemoveAll also removes the declaration, so both are created again, the root with
+				// its old name, and later SetValue calls write into the new document.
 				privXML.RemoveAll();
+				CreateXmlDeclaration("utf-8");
+				if(privRootNode != null)
+					CreateRootNode(privRootNode.Name);
 			}
 
 			private XmlNode CreateChildNodeByName(XmlNode Node, string sNodeName)
@@ -124,11 +127,10 @@ namespace DupCodeFinder
 
 				if(Node.HasChildNodes)
 				{
-					// Matching here is always ordinal and case-insensitive whatever
-					// CaseSesitiveTags says, so an existing node that differs only in case is
-					// reused rather than duplicated.
+					// An existing node is reused when its name matches as GetChildNodeByName
+					// matches it: exactly with CaseSesitiveTags, else ordinal and case-insensitive.
 					for(int i = 0; i < Node.ChildNodes.Count; i++)
-						if(Node.ChildNodes[i].Name.Equals(sNodeName, StringComparison.OrdinalIgnoreCase))
+						if(privCaseSensitiveTags ? Node.ChildNodes[i].Name == sNodeName : Node.ChildNodes[i].Name.Equals(sNodeName, StringComparison.OrdinalIgnoreCase))
 							return Node.ChildNodes[i];
 				}
 				XmlElement xnChild = privXML.CreateElement(sNodeName);
@@ -526,8 +528,9 @@ namespace DupCodeFinder
 				{
 					XmlNode newNode;
 					XmlElement xmlItem;
-					// Items are appended after any existing children, so writing a list to a path
-					// that already holds one adds to the entries already there.
+					// Existing items are removed first, so the list written replaces the one there.
+					while(node.HasChildNodes)
+						node.RemoveChild(node.FirstChild);
 					foreach(string s1 in lsValue)
 					{
 			        xmlItem = privXML.CreateElement("Item");

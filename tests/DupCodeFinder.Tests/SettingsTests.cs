@@ -80,6 +80,41 @@ namespace DupCodeFinder.Tests
         }
 
         [Fact]
+        public void WritingAgainAndClearReplaceTheOldValues()
+        {
+            string file = HlpMain.Config.UserDataPath + "Settings.xml";
+            XmlAppSettings settings = new XmlAppSettings();
+            settings.CreateRootNode("Settings");
+            settings.SetValue("General.IgnoredFiles", new List<string> { "a", "b" });
+            settings.SetValue("General.IgnoredFiles", new List<string> { "c" });
+            Assert.Equal(new[] { "c" }, settings.GetValueListOfStrings("General.IgnoredFiles"));
+
+            settings.Clear();
+            settings.SetValue("LastOptions.Mask", "*.cs");
+            Assert.True(settings.SaveToFile(file));
+            XmlAppSettings loaded = new XmlAppSettings();
+            Assert.True(loaded.LoadFromFile(file));
+            Assert.Equal("*.cs", loaded.GetValueString("LastOptions.Mask"));
+            Assert.Empty(loaded.GetValueListOfStrings("General.IgnoredFiles"));
+        }
+
+        [Fact]
+        public void CaseSensitiveTagsKeepNamesThatDifferOnlyInCase()
+        {
+            XmlAppSettings settings = new XmlAppSettings();
+            settings.CreateRootNode("Settings");
+            settings.CaseSesitiveTags = true;
+            settings.SetValue("Options.path", "lower");
+            settings.SetValue("Options.Path", "upper");
+            Assert.Equal("lower", settings.GetValueString("Options.path"));
+            Assert.Equal("upper", settings.GetValueString("Options.Path"));
+
+            Assert.True(settings.RenameNode(settings.GetNodeByPath("Options.path"), "PATH"));
+            Assert.Equal("lower", settings.GetValueString("Options.PATH"));
+            Assert.Null(settings.GetValueString("Options.path"));
+        }
+
+        [Fact]
         public void AddToComboListMovesAnEntryToTheTopAndKeepsTheMaximum()
         {
             ComboBox combo = new ComboBox();
