@@ -158,6 +158,7 @@ namespace DupCodeFinder {
         // settings when the form closes.
         HlpMain.Settings.General.IgnoredFiles = new List<string>(ignoredFilesForm.txtPatterns.Lines);
       }
+      ignoredFilesForm.Dispose();
     }
 
     private void mnuHelpWebsite_Click(object sender, EventArgs e) {
@@ -322,7 +323,9 @@ namespace DupCodeFinder {
               Application.DoEvents();
             }
           }
-        } catch {
+        } catch (Exception ex) {
+          // An invalid mask, ignore pattern or folder ends the run with the reason shown.
+          MessageBox.Show("Die Dateiliste konnte nicht erstellt werden.\r\n" + ex.Message, "Doppelte Codezeilen suchen", MessageBoxButtons.OK, MessageBoxIcon.Hand);
           return;
         }
 

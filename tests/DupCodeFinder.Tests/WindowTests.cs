@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -60,6 +61,36 @@ namespace DupCodeFinder.Tests
                 Assert.Equal(4, Find<NumericUpDown>(form, "nudTabulatorSpaceCount").Value);
                 Assert.Equal(6, Find<NumericUpDown>(form, "nudLineThreshold").Value);
             }
+        }
+
+        [Fact]
+        public void SearchWithAnInvalidIgnorePatternSaysWhyItStopped()
+        {
+            File.WriteAllText(Path.Combine(dataDir, "a.cs"), "x;");
+            string shown = null;
+
+            using (formMain form = new formMain())
+            using (Timer closer = new Timer { Interval = 100 })
+            {
+                form.Show();
+                HlpMain.Settings.General.IgnoredFiles = new List<string> { "[" };
+                Find<ComboBox>(form, "cmbPath").Text = dataDir;
+                Find<ComboBox>(form, "cmbFileMask").Text = "*.cs";
+                // The message box waits for a user, so the timer closes it.
+                closer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                    if (box != null)
+                    {
+                        shown = box.Text;
+                        box.Close();
+                    }
+                };
+                closer.Start();
+                Find<Button>(form, "btnDupCode").PerformClick();
+            }
+
+            Assert.Equal("Doppelte Codezeilen suchen", shown);
         }
 
         [Fact]
