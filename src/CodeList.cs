@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace DupCodeFinder
 {
@@ -43,7 +44,7 @@ namespace DupCodeFinder
 
             CodeFile cf = new CodeFile();
             CodeLine cl1, cl2;
-            FileStream fs;
+            FileStream fs = null;
             StreamReader sr;
 
             string s;
@@ -143,6 +144,12 @@ namespace DupCodeFinder
             {
                 return false;
             }
+            finally
+            {
+                // Releases the file also after a cancel or a read error.
+                if (fs != null)
+                    fs.Close();
+            }
         }
 
         private string ParseComment_Cpp(string sLine, ref bool bInComment)
@@ -170,7 +177,7 @@ namespace DupCodeFinder
                 }
                 else
                     // Detekce zacatku komentare
-                    if (sLine[idx] == '/' && idx < sLine.Length - 1 && sLine[idx + 1] == '*')
+                    if (!bQuoting && sLine[idx] == '/' && idx < sLine.Length - 1 && sLine[idx + 1] == '*')
                     {
                         bInComment = true;
                         continue;
@@ -210,9 +217,9 @@ namespace DupCodeFinder
             bool bQuoting = false;
             string s = "";
 
-            // Any line whose trimmed text begins with the letters rem, in any case, is dropped
-            // entirely.
-            if (sLine.Trim().StartsWith("rem", StringComparison.CurrentCultureIgnoreCase))
+            // Any line whose trimmed text begins with the word rem, in any case, is dropped
+            // entirely; an identifier such as remaining is kept.
+            if (Regex.IsMatch(sLine, @"^\s*rem(\s|$)", RegexOptions.IgnoreCase))
                 return "";
 
             for (int idx = 0; idx < sLine.Length; idx++)
@@ -404,9 +411,8 @@ namespace DupCodeFinder
                             c.LineNumberStart2 = cfFile2.ParsedLines[c.LineIndex2].LineNumber;
                             c.LineNumberEnd2 = cfFile2.ParsedLines[c.LineIndex2 + iMC - 1].LineNumber;
                             c.LineCount = iMC;
-                            // Skips a block already recorded as the second side of an earlier
-                            // match with the same file and line range, so comparing the two files
-                            // the other way round does not list it twice.
+                            // Skips a match already recorded with its two sides swapped, so
+                            // comparing the two files the other way round does not list it twice.
                             if (!ExistLN1inLN2(c))
                                 CodeMatches.Add(c);
 
@@ -414,10 +420,14 @@ namespace DupCodeFinder
                             if (idx1 + iMC - 1 > ie)
                                 ie = idx1 + iMC - 1;
                         }
+                        else
+                            // A partial match too short to record is tried again from the line
+                            // after its start in file 2.
+                            i2 -= iMC;
 
                         iMC = 0;
-                        // On a mismatch only file 1 is reset to idx1; i2 still moves on, so the
-                        // search for the same start line continues further down file 2.
+                        // On a mismatch file 1 is reset to idx1; i2 moves on, so the search for the
+                        // same start line continues further down file 2.
                         i1 = idx1;
                     }
 
@@ -450,7 +460,10 @@ namespace DupCodeFinder
                 // Self-overlapping
                 if (cmLine1.LineNumberStart1 == cm.LineNumberStart2 &&
                     cmLine1.LineNumberEnd1 == cm.LineNumberEnd2 &&
-                    cmLine1.Filename1 == cm.Filename2)
+                    cmLine1.Filename1 == cm.Filename2 &&
+                    cmLine1.LineNumberStart2 == cm.LineNumberStart1 &&
+                    cmLine1.LineNumberEnd2 == cm.LineNumberEnd1 &&
+                    cmLine1.Filename2 == cm.Filename1)
                     return true;
             }
             return false;
