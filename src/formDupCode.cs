@@ -103,11 +103,14 @@ namespace DupCodeFinder {
                 this.cmbFiles1.Tag = index;
                 this.lvLines1.VirtualListSize = this.CL.CodeFiles[index].OriginalLines.Count;
                 // Scrolling to the last row makes the longest line numbers get realized, so the
-                // auto-size that follows fits the widest number.
-                this.lvLines1.EnsureVisible((this.CL.CodeFiles[index].OriginalLines.Count - 1));
-                this.lvLines1.Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
-                // A width of -2 stretches the text column to fill the rest of the list.
-                this.lvLines1.Columns[2].Width = -2;
+                // auto-size that follows fits the widest number. An empty file has no row to
+                // scroll to and no column to size.
+                if ((this.CL.CodeFiles[index].OriginalLines.Count > 0)) {
+                    this.lvLines1.EnsureVisible((this.CL.CodeFiles[index].OriginalLines.Count - 1));
+                    this.lvLines1.Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
+                    // A width of -2 stretches the text column to fill the rest of the list.
+                    this.lvLines1.Columns[2].Width = -2;
+                }
             }
         }
         private void cmbFiles2_SelectedIndexChanged(object sender, System.EventArgs e) {
@@ -115,9 +118,11 @@ namespace DupCodeFinder {
             if ((index > -1)) {
                 this.cmbFiles2.Tag = index;
                 this.lvLines2.VirtualListSize = this.CL.CodeFiles[index].OriginalLines.Count;
-                this.lvLines2.EnsureVisible((this.CL.CodeFiles[index].OriginalLines.Count - 1));
-                this.lvLines2.Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
-                this.lvLines2.Columns[2].Width = -2;
+                if ((this.CL.CodeFiles[index].OriginalLines.Count > 0)) {
+                    this.lvLines2.EnsureVisible((this.CL.CodeFiles[index].OriginalLines.Count - 1));
+                    this.lvLines2.Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
+                    this.lvLines2.Columns[2].Width = -2;
+                }
             }
         }
         private void lvLines1_RetrieveVirtualItem(object sender, System.Windows.Forms.RetrieveVirtualItemEventArgs e) {

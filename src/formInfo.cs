@@ -301,7 +301,7 @@ namespace DupCodeFinder
             this.lblTranslator.Name = "lblTranslator";
             this.lblTranslator.Size = new System.Drawing.Size(56, 13);
             this.lblTranslator.TabIndex = 27;
-            this.lblTranslator.Text = "Webseite:";
+            this.lblTranslator.Text = "Übersetzer:";
             // 
             // lblLangWebsite
             // 
