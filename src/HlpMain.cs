@@ -59,8 +59,8 @@ namespace DupCodeFinder
 			try
 			{
 				XmlAppSettings Settings = new XmlAppSettings();
-				// Any failure here, including a missing file, ends the load with false; fields
-				// assigned before the failure keep their new values.
+				// A missing or unreadable file leaves the settings empty, so every getter below
+				// returns its default.
 				Settings.LoadFromFile(HlpMain.Config.UserDataPath + "Settings.xml");
 				// Each getter returns its second argument when the key is absent, which sets the
 				// first-run defaults.
